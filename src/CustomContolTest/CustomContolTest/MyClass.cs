@@ -1,0 +1,9 @@
+namespace CustomContolTest
+{
+  public class MyClass
+  {
+    public string Name { get; set; }
+
+    public int Id { get; set; }
+  }
+}
