@@ -4,9 +4,14 @@ using System.Collections.ObjectModel;
 
 namespace System.Windows.Interactivity
 {
-  public abstract class Behavior : DependencyObject
+  public abstract class Behavior : Freezable
   {
     protected DependencyObject AssociatedObject { get; private set; }
+
+    protected override Freezable CreateInstanceCore()
+    {
+      return (Freezable)Activator.CreateInstance(GetType());
+    }
 
     internal void Attach(DependencyObject element)
     {

@@ -38,7 +38,7 @@ namespace CustomContolTest
       var behaviors = Interaction.GetBehaviors(depObj);
       behaviors.Clear();
       foreach (Behavior behavior in newColl)
-        behaviors.Add(behavior);
+        behaviors.Add((Behavior)behavior.Clone());
     }
 
   }
